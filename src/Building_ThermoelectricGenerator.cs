@@ -1,0 +1,87 @@
+using System;
+using System.Text;
+using RimWorld;
+using Verse;
+
+namespace RimworldThermoelectricGenerator
+{
+	public class Building_ThermoelectricGenerator : Building_PowerPlant
+	{
+		private float efficiency = 1f;
+
+		private float totalLife;
+		private float delta;
+		private float temperature;
+		private float temperature2;
+
+		public override void TickRare()
+		{
+			var pos = Position + IntVec3.South.RotatedBy(Rotation);
+			var pos2 = Position + IntVec3.North.RotatedBy(Rotation);
+			if (!GenGrid.Impassable(pos2) && !GenGrid.Impassable(pos))
+			{
+				temperature = pos2.GetTemperature();
+				temperature2 = pos.GetTemperature();
+				delta = Math.Abs(temperature - temperature2);
+				if (pos.GetRoom().Temperature > pos2.GetRoom().Temperature)
+				{
+					if (!pos.GetRoom().UsesOutdoorTemperature)
+					{
+						// Each room moves 5 percent of the difference toward the other, warmer
+						// side down and colder side up; outdoor rooms are left untouched.
+						pos.GetRoom().Temperature -= delta * 0.05f;
+					}
+					if (!pos2.GetRoom().UsesOutdoorTemperature)
+					{
+						pos2.GetRoom().Temperature += delta * 0.05f;
+					}
+				}
+				else
+				{
+					if (!pos2.GetRoom().UsesOutdoorTemperature)
+					{
+						pos2.GetRoom().Temperature -= delta * 0.05f;
+					}
+					if (!pos.GetRoom().UsesOutdoorTemperature)
+					{
+						pos.GetRoom().Temperature += delta * 0.05f;
+					}
+				}
+			}
+
+			// When either side is impassable the fields keep their last values, so output repeats
+			// the previous reading.
+			if (delta >= 25)
+			{
+				// Above 25 degrees of difference, efficiency drops by 0.2 percent per degree, so a
+				// difference of 75 gives 1 - 50/500 = 0.9, and the floor of 0.25 is reached at 400
+				// degrees.
+				efficiency = 1 - (delta - 25) / 100 / 5;
+			}
+			else
+			{
+				efficiency = 1;
+			}
+			if (efficiency <= 0.25f)
+			{
+				efficiency = 0.25f;
+			}
+
+			// A difference of 30 gives efficiency 0.99 and 30 * 0.99 * 2 = 59.4 W.
+			var newpower = (delta * efficiency) * 2;
+
+			powerComp.PowerOutput = newpower;
+			totalLife += newpower;
+		}
+
+		public override string GetInspectString()
+		{
+			var stringBuilder = new StringBuilder();
+			stringBuilder.Append(base.GetInspectString());
+			stringBuilder.Append("\r\nLifetime Production: " + (int)totalLife + "W");
+			stringBuilder.Append("\r\nEfficiency: " + (int)(efficiency * 100) + "%");
+			stringBuilder.Append("\r\nDelta: " + delta + " (" + temperature + "-" + temperature2 + ")");
+			return stringBuilder.ToString();
+		}
+	}
+}
