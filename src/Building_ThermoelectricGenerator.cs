@@ -11,40 +11,40 @@ namespace RimworldThermoelectricGenerator
 
 		private float totalLife;
 		private float delta;
-		private float temperature;
-		private float temperature2;
+		private float frontTemperature;
+		private float backTemperature;
 
 		public override void TickRare()
 		{
-			var pos = Position + IntVec3.South.RotatedBy(Rotation);
-			var pos2 = Position + IntVec3.North.RotatedBy(Rotation);
-			if (!GenGrid.Impassable(pos2) && !GenGrid.Impassable(pos))
+			var backCell = Position + IntVec3.South.RotatedBy(Rotation);
+			var frontCell = Position + IntVec3.North.RotatedBy(Rotation);
+			if (!GenGrid.Impassable(frontCell) && !GenGrid.Impassable(backCell))
 			{
-				temperature = pos2.GetTemperature();
-				temperature2 = pos.GetTemperature();
-				delta = Math.Abs(temperature - temperature2);
-				if (pos.GetRoom().Temperature > pos2.GetRoom().Temperature)
+				frontTemperature = frontCell.GetTemperature();
+				backTemperature = backCell.GetTemperature();
+				delta = Math.Abs(frontTemperature - backTemperature);
+				if (backCell.GetRoom().Temperature > frontCell.GetRoom().Temperature)
 				{
-					if (!pos.GetRoom().UsesOutdoorTemperature)
+					if (!backCell.GetRoom().UsesOutdoorTemperature)
 					{
 						// Each room moves 5 percent of the difference toward the other, warmer
 						// side down and colder side up; outdoor rooms are left untouched.
-						pos.GetRoom().Temperature -= delta * 0.05f;
+						backCell.GetRoom().Temperature -= delta * 0.05f;
 					}
-					if (!pos2.GetRoom().UsesOutdoorTemperature)
+					if (!frontCell.GetRoom().UsesOutdoorTemperature)
 					{
-						pos2.GetRoom().Temperature += delta * 0.05f;
+						frontCell.GetRoom().Temperature += delta * 0.05f;
 					}
 				}
 				else
 				{
-					if (!pos2.GetRoom().UsesOutdoorTemperature)
+					if (!frontCell.GetRoom().UsesOutdoorTemperature)
 					{
-						pos2.GetRoom().Temperature -= delta * 0.05f;
+						frontCell.GetRoom().Temperature -= delta * 0.05f;
 					}
-					if (!pos.GetRoom().UsesOutdoorTemperature)
+					if (!backCell.GetRoom().UsesOutdoorTemperature)
 					{
-						pos.GetRoom().Temperature += delta * 0.05f;
+						backCell.GetRoom().Temperature += delta * 0.05f;
 					}
 				}
 			}
@@ -80,7 +80,7 @@ namespace RimworldThermoelectricGenerator
 			stringBuilder.Append(base.GetInspectString());
 			stringBuilder.Append("\r\nLifetime Production: " + (int)totalLife + "W");
 			stringBuilder.Append("\r\nEfficiency: " + (int)(efficiency * 100) + "%");
-			stringBuilder.Append("\r\nDelta: " + delta + " (" + temperature + "-" + temperature2 + ")");
+			stringBuilder.Append("\r\nDelta: " + delta + " (" + frontTemperature + "-" + backTemperature + ")");
 			return stringBuilder.ToString();
 		}
 	}
